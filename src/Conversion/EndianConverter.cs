@@ -25,11 +25,25 @@ namespace SwissArmyKnife.Conversion
             this.GetBytes(value, bytesRequired, ret, 0);
             return ret;
         }
+        public ushort ToUInt16(byte[] value, int startIndex)
+        {
+            return (UInt16)FromBytesChecked(value, startIndex, 2);
+        }
+
         public uint ToUInt32(byte[] value, int startIndex)
         {
             // FromBytes combines four bytes into at most 0xFFFFFFFF, so this cast never loses
             // data.
             return (UInt32)FromBytesChecked(value, startIndex, 4);
+        }
+
+        /// <summary>
+        /// Eight bytes fill the whole long; the cast keeps its bits, so values above
+        /// long.MaxValue come back intact.
+        /// </summary>
+        public ulong ToUInt64(byte[] value, int startIndex)
+        {
+            return (UInt64)FromBytesChecked(value, startIndex, 8);
         }
 
         private long FromBytesChecked(byte[] value, int startIndex, int bytesToConvert)
