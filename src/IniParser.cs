@@ -113,10 +113,10 @@ namespace SwissArmyKnife
                     }
 
                     // Extract the key value pairs from the line.
-                    string key = line.Substring(0, idx_equal).TrimEnd(new char[] { });
+                    string key = line.Substring(0, idx_equal).TrimEnd();
                     // Splitting at the first '=' keeps later '=' characters in the value, so
                     // "a=b=c" gives "b=c".
-                    string value = line.Substring(idx_equal + 1).TrimStart(new char[] { });
+                    string value = line.Substring(idx_equal + 1).TrimStart();
 
                     // set key only if the name is not empty
                     if (!string.IsNullOrEmpty(key))
